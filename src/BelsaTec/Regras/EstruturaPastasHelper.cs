@@ -17,7 +17,7 @@ namespace BelsaTec.Regras
 
         string Pastas_XML
         {
-            get { if (_tipoSistema == TipoSistema.ADM) return "pastasadm.xml"; else return "pastaspdv.xml"; }
+            get { if (_tipoSistema == TipoSistema.Adm) return "pastasadm.xml"; else return "pastaspdv.xml"; }
         }
 
         public void IniciarInstalacao(TextBox txtInfo, ProgressBar pbar)
