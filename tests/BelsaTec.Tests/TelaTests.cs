@@ -1,0 +1,100 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BelsaTec.Tests
+{
+    public class TelaTests : Cenario
+    {
+        [Fact]
+        public void Load_PreencheAsVersoesDoServidorComAMaisRecenteSelecionada()
+        {
+            using (var tela = new frmInstalacao())
+            {
+                Chamar(tela, "frmInstalacao_Load", tela, EventArgs.Empty);
+
+                foreach (var combo in new[] { "cboVersaoAdm", "cboVersaoPDV" })
+                {
+                    var cbo = Campo<ComboBox>(tela, combo);
+                    Assert.Equal(2, cbo.Items.Count);
+                    Assert.Equal("-2", cbo.SelectedValue);
+                }
+            }
+        }
+
+        [Fact]
+        public void Atualizacao_ForcaEstacaoELimpaOpcoesDeServidor()
+        {
+            using (var tela = new frmInstalacao())
+            {
+                Campo<RadioButton>(tela, "rbServidor").Checked = true;
+                Campo<CheckBox>(tela, "cbSqlLocalDB").Checked = true;
+                Campo<CheckBox>(tela, "chkVendaFlex").Checked = true;
+
+                Campo<RadioButton>(tela, "rbAtualizacao").Checked = true;
+
+                Assert.Equal("Atualizador do sistema", Campo<Label>(tela, "lblTitle").Text);
+                Assert.True(Campo<RadioButton>(tela, "rbCliente").Checked);
+                Assert.False(Campo<GroupBox>(tela, "gbTipoEstacao").Enabled);
+                Assert.False(Campo<CheckBox>(tela, "cbSqlLocalDB").Checked);
+                Assert.False(Campo<CheckBox>(tela, "cbConfigRede").Enabled);
+                // Na atualização o VendaFlex e o Monitor continuam disponíveis, com o caminho do VendaFlex
+                Assert.True(Campo<CheckBox>(tela, "chkVendaFlex").Enabled);
+                Assert.True(Campo<CheckBox>(tela, "chkVendaFlex").Checked);
+                Assert.True(Campo<TextBox>(tela, "txtCaminhoArquivosFlex").Enabled);
+            }
+        }
+
+        [Fact]
+        public void NovaInstalacao_RedeSoNoAdministrativoServidor_MonitorEVendaFlexSoNoServidor()
+        {
+            using (var tela = new frmInstalacao())
+            {
+                var cbAdm = Campo<CheckBox>(tela, "cbAdm");
+                var cbConfigRede = Campo<CheckBox>(tela, "cbConfigRede");
+                var chkMonitor = Campo<CheckBox>(tela, "chkMonitorSistema");
+
+                cbAdm.Checked = true;
+                Chamar(tela, "cbAdm_Click", cbAdm, EventArgs.Empty);
+                Assert.True(Campo<ComboBox>(tela, "cboVersaoAdm").Enabled);
+                Assert.False(cbConfigRede.Enabled);
+
+                Campo<RadioButton>(tela, "rbServidor").Checked = true;
+                Chamar(tela, "rbServidor_Click", tela, EventArgs.Empty);
+                Assert.True(cbConfigRede.Enabled);
+                Assert.True(chkMonitor.Enabled);
+
+                chkMonitor.Checked = true;
+                Campo<RadioButton>(tela, "rbCliente").Checked = true;
+                Chamar(tela, "rbCliente_Click", tela, EventArgs.Empty);
+                Assert.False(cbConfigRede.Enabled);
+                Assert.False(chkMonitor.Enabled);
+                Assert.False(chkMonitor.Checked);
+
+                // O LocalDB só fica disponível com o PDV marcado
+                Campo<CheckBox>(tela, "cbPDV").Checked = true;
+                Chamar(tela, "cbPDV_Click", tela, EventArgs.Empty);
+                Assert.True(Campo<CheckBox>(tela, "cbSqlLocalDB").Enabled);
+            }
+        }
+
+        [Fact]
+        public void VendaFlex_IpsNaNovaInstalacao_CaminhoNaAtualizacao()
+        {
+            using (var tela = new frmInstalacao())
+            {
+                var chkVendaFlex = Campo<CheckBox>(tela, "chkVendaFlex");
+                chkVendaFlex.Checked = true;
+
+                Chamar(tela, "chkVendaFlex_Click", chkVendaFlex, EventArgs.Empty);
+                Assert.False(Campo<TextBox>(tela, "txtIpInterno").ReadOnly);
+                Assert.False(Campo<TextBox>(tela, "txtCaminhoArquivosFlex").Enabled);
+
+                Campo<RadioButton>(tela, "rbAtualizacao").Checked = true;
+                Chamar(tela, "chkVendaFlex_Click", chkVendaFlex, EventArgs.Empty);
+                Assert.True(Campo<TextBox>(tela, "txtIpInterno").ReadOnly);
+                Assert.True(Campo<TextBox>(tela, "txtCaminhoArquivosFlex").Enabled);
+            }
+        }
+    }
+}
