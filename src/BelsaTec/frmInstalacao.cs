@@ -61,6 +61,7 @@ namespace BelsaTec
                 tx.Close();
 
                 Application.Restart();
+                return;
             }
 
             var versao = FileVersionInfo.GetVersionInfo(Application.ExecutablePath);

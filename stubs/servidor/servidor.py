@@ -28,7 +28,6 @@ class Manipulador(http.server.BaseHTTPRequestHandler):
             dados = arquivo.read()
         self.send_response(200)
         self.send_header('Content-Length', str(len(dados)))
-        self.send_header('Connection', 'close')
         self.end_headers()
         self.wfile.write(dados)
 
