@@ -81,7 +81,10 @@ namespace BelsaTec.Regras
                 XmlTextReader reader = new XmlTextReader(UrlBase + ADM_XML);
                 reader.DtdProcessing = DtdProcessing.Ignore;
                 XmlDocument doc = new XmlDocument();
-                doc.Load(reader);
+                using (reader)
+                {
+                    doc.Load(reader);
+                }
 
                 if (doc.HasChildNodes)
                 {
@@ -173,7 +176,10 @@ namespace BelsaTec.Regras
                 XmlTextReader reader = new XmlTextReader(UrlBase + ADM_XML);
                 reader.DtdProcessing = DtdProcessing.Ignore;
                 XmlDocument xmlDoc = new XmlDocument();
-                xmlDoc.Load(reader);
+                using (reader)
+                {
+                    xmlDoc.Load(reader);
+                }
 
                 if (xmlDoc.HasChildNodes)
                 {
@@ -228,7 +234,10 @@ namespace BelsaTec.Regras
             XmlTextReader reader = new XmlTextReader(UrlBase + VERSOES_ADM_XML);
             reader.DtdProcessing = DtdProcessing.Ignore;
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(reader);
+            using (reader)
+            {
+                xmlDoc.Load(reader);
+            }
             if (!xmlDoc.HasChildNodes)
             {
                 return null;
@@ -252,7 +261,10 @@ namespace BelsaTec.Regras
             XmlTextReader reader = new XmlTextReader(UrlBase + VERSOES_ADM_XML);
             reader.DtdProcessing = DtdProcessing.Ignore;
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(reader);
+            using (reader)
+            {
+                xmlDoc.Load(reader);
+            }
             if (!xmlDoc.HasChildNodes)
             {
                 return;

@@ -48,14 +48,17 @@ namespace BelsaTec.Regras
             XmlDocument xmlDoc = new XmlDocument();
 
             //download XML
-            xmlDoc.Load(xReader);
+            using (xReader)
+            {
+                xmlDoc.Load(xReader);
+            }
 
             if (xmlDoc.HasChildNodes)
             {
                 var maxValue = xmlDoc["lansazo"].ChildNodes.Count;
                 UtilHelper.BarraDeProgresso(pbar, maxValue, 0);
 
-                do
+                while (xmlDoc["lansazo"].ChildNodes.Count > 0)
                 {
                     if (xmlDoc["lansazo"].ChildNodes[0] is XmlElement)
                     {
@@ -69,6 +72,12 @@ namespace BelsaTec.Regras
                             versaoXml = arqs["versao"].InnerText;
                             urlArquivo = arqs["url"].InnerText;
                             pathXml = arqs["path"].InnerText;
+
+                            //o banco só é gravado (ou apagado) na pasta dos bancos
+                            if (!Path.GetFullPath(pathXml).StartsWith(Path.GetFullPath(@"C:\Lansazo\Database\"), StringComparison.OrdinalIgnoreCase))
+                            {
+                                throw new Exception("Caminho fora da pasta dos bancos: " + pathXml);
+                            }
 
                             //remove extensão para pegar o nome do DB
                             string nomeBanco = Path.GetFileNameWithoutExtension(pathXml);
@@ -109,7 +118,6 @@ namespace BelsaTec.Regras
                     xmlDoc["lansazo"].RemoveChild(xmlDoc["lansazo"].ChildNodes[0]);
                     UtilHelper.BarraDeProgresso(pbar, maxValue, xmlDoc["lansazo"].ChildNodes.Count);
                 }
-                while (xmlDoc["lansazo"].ChildNodes.Count > 0);
             }
         }
 

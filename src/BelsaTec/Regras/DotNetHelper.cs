@@ -20,6 +20,7 @@ namespace BelsaTec.Regras
                 if (key != null)
                 {
                     retorno = true;
+                    key.Close();
                 }
                 else
                 {

@@ -52,7 +52,10 @@ namespace BelsaTec.Regras
             XmlDocument xmlDoc = new XmlDocument();
 
             //download XML
-            xmlDoc.Load(xReader);
+            using (xReader)
+            {
+                xmlDoc.Load(xReader);
+            }
 
             if (xmlDoc.HasChildNodes)
             {
@@ -108,7 +111,10 @@ namespace BelsaTec.Regras
             XmlDocument xmlDoc = new XmlDocument();
 
             //download XML
-            xmlDoc.Load(xReader);
+            using (xReader)
+            {
+                xmlDoc.Load(xReader);
+            }
 
             if (xmlDoc.HasChildNodes)
             {

@@ -71,7 +71,10 @@ namespace BelsaTec.Regras
                 XmlTextReader reader = new XmlTextReader(UrlBase + PDV_XML);
                 reader.DtdProcessing = DtdProcessing.Ignore;
                 XmlDocument doc = new XmlDocument();
-                doc.Load(reader);
+                using (reader)
+                {
+                    doc.Load(reader);
+                }
 
                 if (doc.HasChildNodes)
                 {
@@ -129,7 +132,10 @@ namespace BelsaTec.Regras
             XmlTextReader reader = new XmlTextReader(UrlBase + VERSOES_PDV_XML);
             reader.DtdProcessing = DtdProcessing.Ignore;
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(reader);
+            using (reader)
+            {
+                xmlDoc.Load(reader);
+            }
             if (!xmlDoc.HasChildNodes)
             {
                 return null;
@@ -153,7 +159,10 @@ namespace BelsaTec.Regras
             XmlTextReader reader = new XmlTextReader(UrlBase + VERSOES_PDV_XML);
             reader.DtdProcessing = DtdProcessing.Ignore;
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(reader);
+            using (reader)
+            {
+                xmlDoc.Load(reader);
+            }
             if (!xmlDoc.HasChildNodes)
             {
                 return;

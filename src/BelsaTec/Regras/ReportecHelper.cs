@@ -44,14 +44,17 @@ namespace BelsaTec.Regras
             XmlDocument xmlDoc = new XmlDocument();
 
             //download XML
-            xmlDoc.Load(xReader);
+            using (xReader)
+            {
+                xmlDoc.Load(xReader);
+            }
 
             if (xmlDoc.HasChildNodes)
             {
                 var maxValue = xmlDoc["lansazo"].ChildNodes.Count;
                 UtilHelper.BarraDeProgresso(pbar, maxValue, 0);
 
-                do
+                while (xmlDoc["lansazo"].ChildNodes.Count > 0)
                 {
                     if (xmlDoc["lansazo"].ChildNodes[0] is XmlElement)
                     {
@@ -100,7 +103,6 @@ namespace BelsaTec.Regras
                     xmlDoc["lansazo"].RemoveChild(xmlDoc["lansazo"].ChildNodes[0]);
                     UtilHelper.BarraDeProgresso(pbar, maxValue, xmlDoc["lansazo"].ChildNodes.Count);
                 }
-                while (xmlDoc["lansazo"].ChildNodes.Count > 0);
             }
         }
     }

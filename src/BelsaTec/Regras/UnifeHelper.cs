@@ -38,12 +38,15 @@ namespace BelsaTec.Regras
             XmlTextReader reader = new XmlTextReader(urlXml);
             reader.XmlResolver = null;
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(reader);
+            using (reader)
+            {
+                xmlDoc.Load(reader);
+            }
             if (xmlDoc.HasChildNodes)
             {
                 int maxbar = xmlDoc["lansazo"].ChildNodes.Count;
                 UtilHelper.BarraDeProgresso(pbar, maxbar, 0);
-                do
+                while (xmlDoc["lansazo"].ChildNodes.Count > 0)
                 {
 
                     if (xmlDoc["lansazo"].ChildNodes[0] is XmlElement)
@@ -92,7 +95,7 @@ namespace BelsaTec.Regras
                     // Incrementa a barra de progresso
                     UtilHelper.BarraDeProgresso(pbar, maxbar, xmlDoc["lansazo"].ChildNodes.Count);
 
-                } while (xmlDoc["lansazo"].ChildNodes.Count > 0);
+                }
             }
         }
 

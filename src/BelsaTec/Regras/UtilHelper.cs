@@ -26,8 +26,10 @@ namespace BelsaTec.Regras
         public static void DownloadArquivo(string url, string path)
         {
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            var client = new WebClient();
-            client.DownloadFile(new Uri(url), path);
+            using (var client = new WebClient())
+            {
+                client.DownloadFile(new Uri(url), path);
+            }
         }
 
         /// <summary>

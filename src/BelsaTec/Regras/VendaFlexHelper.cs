@@ -170,13 +170,15 @@ namespace BelsaTec.Regras
                 // Formato: extract "[PathCompleto]caminhoZIP" "[PathCompleto]caminhoDestino"
                 string argumentos = "extract " + EscaparArgumento(zipPath) + " " + EscaparArgumento(caminhoArquivosFlex);
 
-                Process process = System.Diagnostics.Process.Start(zipperPath, argumentos);
-                process.WaitForExit();
-
-                // Verifica se o processo foi bem-sucedido
-                if (process.ExitCode != 0)
+                using (Process process = System.Diagnostics.Process.Start(zipperPath, argumentos))
                 {
-                    throw new Exception("Falha ao extrair o arquivo usando Zipper.exe.");
+                    process.WaitForExit();
+
+                    // Verifica se o processo foi bem-sucedido
+                    if (process.ExitCode != 0)
+                    {
+                        throw new Exception("Falha ao extrair o arquivo usando Zipper.exe.");
+                    }
                 }
 
 
