@@ -121,6 +121,12 @@ namespace BelsaTec
         {
             try
             {
+                // Uma instalação em andamento não é iniciada de novo (novo clique ou F1)
+                if (_thread != null && _thread.IsAlive)
+                {
+                    return;
+                }
+
                 // Verifica se nenhum aplicativo foi selecionado
                 if (!cbAdm.Checked && !cbPDV.Checked && !chkVendaFlex.Checked && !chkMonitorSistema.Checked)
                 {
@@ -161,7 +167,20 @@ namespace BelsaTec
                 // antes de iniciar o processo verifica se possui alguma aplicacao rodando e finaliza
                 new ServicosHelper().PararTodasAplicacoes(txtInfo);
 
-                _thread = new Thread(IniciarProcesso);
+                _thread = new Thread(() =>
+                {
+                    // Um erro numa etapa sem tratamento próprio (Administrativo, PDV, SQL) fica no
+                    // log e é informado, em vez de encerrar o instalador
+                    try
+                    {
+                        IniciarProcesso();
+                    }
+                    catch (Exception ex)
+                    {
+                        FileLog.GravarLog(ex, $"{nameof(frmInstalacao)} - {nameof(IniciarProcesso)}");
+                        MessageBox.Show("Instalação interrompida, por erros inesperados. Verifique o log em 'C:\\Lansazo_Install\\Logs' para mais detalhes.", "Concluído com Avisos", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
+                });
                 _thread.Start();
             }
             catch (Exception ex)
@@ -717,6 +736,7 @@ namespace BelsaTec
             // Right
             e.Graphics.DrawLine(pen, panel.Width - 1, panel.Height - 1, panel.Width - 1, 0);
 
+            pen.Dispose();
         }
 
         private void frmInstalacao_KeyDown(object sender, KeyEventArgs e)
@@ -760,8 +780,12 @@ namespace BelsaTec
 
         private void cbPDV_Click(object sender, EventArgs e)
         {
-            // The LocalDB option is enabled only while the PDV is ticked.
+            // The LocalDB option is enabled, and can stay ticked, only while the PDV is ticked.
             cboVersaoPDV.Enabled = lblVersaoPdv.Enabled = cbSqlLocalDB.Enabled = cbPDV.Checked;
+            if (!cbPDV.Checked)
+            {
+                cbSqlLocalDB.Checked = false;
+            }
         }
 
         private void chkVendaFlex_Click(object sender, EventArgs e)

@@ -8,6 +8,9 @@ namespace NetFwTypeLib
     [TypeIdentifier]
     public interface INetFwPolicy2
     {
+        // Ocupa as posições da vtable dos membros nativos que antecedem Rules (DispId 1 a 6)
+        void _VtblGap1_11();
+
         [DispId(7)]
         INetFwRules Rules
         {

@@ -8,6 +8,7 @@ namespace NetFwTypeLib
     [TypeIdentifier]
     public interface INetFwRule2 : INetFwRule
     {
+        // Os _VtblGap ocupam as posições da vtable dos membros nativos que não são usados aqui
         [DispId(1)]
         string Name
         {
@@ -21,6 +22,8 @@ namespace NetFwTypeLib
             [param: MarshalAs(UnmanagedType.BStr)]
             set;
         }
+
+        void _VtblGap1_2();
 
         [DispId(3)]
         string ApplicationName
@@ -76,6 +79,8 @@ namespace NetFwTypeLib
             set;
         }
 
+        void _VtblGap2_14();
+
         [DispId(14)]
         bool Enabled
         {
@@ -88,6 +93,8 @@ namespace NetFwTypeLib
             set;
         }
 
+        void _VtblGap3_2();
+
         [DispId(16)]
         int Profiles
         {
@@ -99,6 +106,8 @@ namespace NetFwTypeLib
             [param: In]
             set;
         }
+
+        void _VtblGap4_2();
 
         [DispId(18)]
         NET_FW_ACTION_ Action

@@ -11,6 +11,9 @@ namespace NetFwTypeLib
     [TypeIdentifier]
     public interface INetFwRules : IEnumerable
     {
+        // Ocupa a posição da vtable de Count, que antecede Add
+        void _VtblGap1_1();
+
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(2)]
         void Add([In][MarshalAs(UnmanagedType.Interface)] INetFwRule rule);

@@ -1,4 +1,9 @@
+using BelsaTec.Regras;
 using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -71,11 +76,70 @@ namespace BelsaTec.Tests
                 Assert.False(chkMonitor.Enabled);
                 Assert.False(chkMonitor.Checked);
 
-                // O LocalDB só fica disponível com o PDV marcado
-                Campo<CheckBox>(tela, "cbPDV").Checked = true;
+                // O LocalDB só fica disponível, e marcado, com o PDV marcado
+                var cbPDV = Campo<CheckBox>(tela, "cbPDV");
+                cbPDV.Checked = true;
                 Chamar(tela, "cbPDV_Click", tela, EventArgs.Empty);
                 Assert.True(Campo<CheckBox>(tela, "cbSqlLocalDB").Enabled);
+                Campo<CheckBox>(tela, "cbSqlLocalDB").Checked = true;
+                cbPDV.Checked = false;
+                Chamar(tela, "cbPDV_Click", tela, EventArgs.Empty);
+                Assert.False(Campo<CheckBox>(tela, "cbSqlLocalDB").Checked);
             }
+        }
+
+        [Fact]
+        public void Iniciar_ComInstalacaoEmAndamento_NaoIniciaOutra()
+        {
+            using (var tela = new frmInstalacao())
+            using (var fim = new ManualResetEvent(false))
+            {
+                Chamar(tela, "frmInstalacao_Load", tela, EventArgs.Empty);
+                var emAndamento = new Thread(() => fim.WaitOne());
+                emAndamento.Start();
+                typeof(frmInstalacao).GetField("_thread", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tela, emAndamento);
+                Campo<CheckBox>(tela, "cbAdm").Checked = true;
+
+                Chamar(tela, "btnAtualizar_Click", tela, EventArgs.Empty);
+
+                var atual = Campo<Thread>(tela, "_thread");
+                fim.Set();
+                Assert.Same(emAndamento, atual);
+            }
+        }
+
+        [Fact]
+        public void Iniciar_ErroNoAdministrativo_VaiParaOLogEAvisaSemEncerrarOInstalador()
+        {
+            using (var tela = new frmInstalacao())
+            {
+                Chamar(tela, "frmInstalacao_Load", tela, EventArgs.Empty);
+                // Uma pasta no lugar do Lansazo.exe: o download do Administrativo falha
+                Directory.CreateDirectory(@"C:\Lansazo\Administrativo\Lansazo.exe");
+                File.Delete(FileLog.ArquivoLog);
+                Campo<CheckBox>(tela, "cbAdm").Checked = true;
+
+                Chamar(tela, "btnAtualizar_Click", tela, EventArgs.Empty);
+
+                Form aviso = null;
+                for (int i = 0; i < 600 && aviso == null; i++)
+                {
+                    Thread.Sleep(100);
+                    aviso = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Concluído com Avisos");
+                }
+                Assert.NotNull(aviso);
+                aviso.Invoke((MethodInvoker)aviso.Close);
+                Assert.True(Campo<Thread>(tela, "_thread").Join(10000));
+                Assert.Contains("frmInstalacao - IniciarProcesso", File.ReadAllText(FileLog.ArquivoLog));
+            }
+        }
+
+        [Fact]
+        public void ControlThreadHelper_ChamaSoASobrecargaQueCabeNosParametros()
+        {
+            // Invalidate tem sobrecargas de um parâmetro de tipos diferentes
+            ControlThreadHelper.ExecuteMethod(txtInfo, "Invalidate");
+            ControlThreadHelper.ExecuteMethodWithParam(txtInfo, "Invalidate", true);
         }
 
         [Fact]

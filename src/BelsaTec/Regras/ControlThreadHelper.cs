@@ -40,7 +40,7 @@ namespace BelsaTec.Regras
             {
                 foreach (var item in controle.GetType().GetMethods())
                 {
-                    if (item.Name.ToUpper() == method.ToUpper())
+                    if (item.Name.ToUpper() == method.ToUpper() && item.GetParameters().Length == 0)
                     {
                         item.Invoke(controle, null);
                     }
@@ -60,9 +60,11 @@ namespace BelsaTec.Regras
             {
                 foreach (var item in controle.GetType().GetMethods())
                 {
-                    if (item.Name.ToUpper() == method.ToUpper() && item.GetParameters().Count() == param.Count())
+                    if (item.Name.ToUpper() == method.ToUpper() && item.GetParameters().Count() == param.Count()
+                        && item.GetParameters().Select((p, i) => p.ParameterType.IsInstanceOfType(param[i])).All(cabe => cabe))
                     {
                         item.Invoke(controle, param);
+                        break;
                     }
                 }
             }

@@ -39,7 +39,7 @@ namespace BelsaTec.Regras
                 string valor = CarregarElementoCustomizacao(tipoElemento, caminhoArquivo);
                 byte[] bytes = Encoding.GetEncoding("ISO-8859-1").GetBytes(valor);
 
-                imagem = Image.FromStream(new MemoryStream(bytes, 0, bytes.GetUpperBound(0)));
+                imagem = Image.FromStream(new MemoryStream(bytes, 0, bytes.Length));
                 return true;
             }
             catch { }
@@ -55,7 +55,7 @@ namespace BelsaTec.Regras
                 string valor = CarregarElementoCustomizacao(tipoElemento, caminhoArquivo);
                 byte[] bytes = Encoding.GetEncoding("ISO-8859-1").GetBytes(valor);
 
-                var img = (Bitmap)Image.FromStream(new MemoryStream(bytes, 0, bytes.GetUpperBound(0)));
+                var img = (Bitmap)Image.FromStream(new MemoryStream(bytes, 0, bytes.Length));
 
                 icone = Icon.FromHandle(img.GetHicon());
 

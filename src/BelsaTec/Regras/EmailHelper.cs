@@ -49,7 +49,13 @@ namespace BelsaTec.Regras
             {
                 retorno = false;
                 FileLog.GravarLog(ex, string.Format("Erro ao enviar email para {0}", dest_email));
-                throw ex;
+                throw;
+            }
+            finally
+            {
+                // Libera a conexão e os anexos (o arquivo de log)
+                messagem.Dispose();
+                client.Dispose();
             }
 
             return retorno;

@@ -83,7 +83,7 @@ namespace BelsaTec.Regras
             try
             {
                 string host = "smtp.empresa.example";
-                bool enableSSL = false;
+                bool enableSSL = true;
                 int port = 587;
                 string usuario = "dev@empresa.example";
                 string senha = "SMTP_PASSWORD";
