@@ -1,7 +1,6 @@
 using BelsaTec.Regras;
 using System;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -104,6 +103,7 @@ namespace BelsaTec.Tests
 
                 var atual = Campo<Thread>(tela, "_thread");
                 fim.Set();
+                emAndamento.Join();
                 Assert.Same(emAndamento, atual);
             }
         }
@@ -121,11 +121,18 @@ namespace BelsaTec.Tests
 
                 Chamar(tela, "btnAtualizar_Click", tela, EventArgs.Empty);
 
+                // O aviso abre na thread da instalação; por índice, a lista pode crescer enquanto é lida
                 Form aviso = null;
                 for (int i = 0; i < 600 && aviso == null; i++)
                 {
                     Thread.Sleep(100);
-                    aviso = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Concluído com Avisos");
+                    for (int j = 0; j < Application.OpenForms.Count; j++)
+                    {
+                        if (Application.OpenForms[j].Text == "Concluído com Avisos")
+                        {
+                            aviso = Application.OpenForms[j];
+                        }
+                    }
                 }
                 Assert.NotNull(aviso);
                 aviso.Invoke((MethodInvoker)aviso.Close);
