@@ -826,7 +826,7 @@ namespace BelsaTec
 
             if (fbd.ShowDialog() == DialogResult.OK)
             {
-                txtCaminhoArquivosFlex.Text = fbd.SelectedPath.ToString();
+                txtCaminhoArquivosFlex.Text = fbd.SelectedPath;
             }
         }
     }

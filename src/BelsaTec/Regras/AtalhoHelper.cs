@@ -23,7 +23,7 @@ namespace BelsaTec.Regras
             }
 
             //cria o atalho
-            WshShellClass wsh = new WshShellClass() as WshShellClass;
+            WshShellClass wsh = new WshShellClass();
             AreaDeTrabalho = string.Concat(AreaDeTrabalho, "\\ModerLoja.lnk");
 
             IWshRuntimeLibrary.IWshShortcut atalho = (IWshRuntimeLibrary.IWshShortcut)wsh.CreateShortcut(AreaDeTrabalho);
@@ -57,7 +57,7 @@ namespace BelsaTec.Regras
             }
 
             //cria o atalho
-            WshShellClass wsh = new WshShellClass() as WshShellClass;
+            WshShellClass wsh = new WshShellClass();
             AreaDeTrabalho = string.Concat(AreaDeTrabalho, "\\ModerLoja PDV.lnk");
             IWshRuntimeLibrary.IWshShortcut atalho = (IWshRuntimeLibrary.IWshShortcut)wsh.CreateShortcut(AreaDeTrabalho);
             atalho.TargetPath = string.Concat("C:", "\\Lansazo\\Frente de caixa\\LansazoPdv.exe");
@@ -83,7 +83,7 @@ namespace BelsaTec.Regras
             }
 
             //cria um novo arquivo .lnk (atalho)
-            WshShellClass wsh = new WshShellClass() as WshShellClass;
+            WshShellClass wsh = new WshShellClass();
             //abre o caminho Desktop p/ o usuario logado pelo winXP a partir do Win7 por volta é: %HomeDrive%%HomePath% ou USERPROFILE gera a unidade do Windows de instalação e o caminho do usuario logado
             string AreaDeTrabalho = Environment.GetEnvironmentVariable("USERPROFILE") + @"\Desktop";
 

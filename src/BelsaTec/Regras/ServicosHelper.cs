@@ -348,7 +348,7 @@ namespace BelsaTec.Regras
                 UtilHelper.BarraDeProgresso(pbar, 100, 20);
                 IniciarServico("ModernizaMonitorService");
 
-                strInfo = strInfo + String.Format("Serviço Monitor iniciado com sucesso...") + Environment.NewLine;
+                strInfo = strInfo + "Serviço Monitor iniciado com sucesso..." + Environment.NewLine;
                 ControlThreadHelper.SetControlPropertyValue(txtInfo, "Text", strInfo);
                 UtilHelper.BarraDeProgresso(pbar, 100, 0);
 

@@ -97,7 +97,7 @@ namespace BelsaTec.Regras
                     // se for versao for diferente atualiza arquivo
                     if (!str_versaoatual.Equals(str_novaversao))
                     {
-                        File.WriteAllText(pathatualizacaoAtual + nomearquivoupdateatual, Convert.ToString(str_novaversao));
+                        File.WriteAllText(pathatualizacaoAtual + nomearquivoupdateatual, str_novaversao);
                     }
                 }
             }
@@ -133,7 +133,7 @@ namespace BelsaTec.Regras
                     // se for versao for diferente atualiza arquivo
                     if (!str_versaoatual.Equals(str_novaversao))
                     {
-                        File.WriteAllText(pathatualizacaoAtual + nomearquivoupdateatual, Convert.ToString(str_novaversao));
+                        File.WriteAllText(pathatualizacaoAtual + nomearquivoupdateatual, str_novaversao);
                     }
                 }
             }
