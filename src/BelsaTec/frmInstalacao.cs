@@ -652,7 +652,6 @@ namespace BelsaTec
         /// </summary>
         private void PermitirPortas()
         {
-            var NetFwPolicy2 = (NetFwTypeLib.INetFwPolicy2)Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FwPolicy2"));
             NetFwTypeLib.INetFwRule2 inboundRule2 = (NetFwTypeLib.INetFwRule2)Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FWRule"));
 
             inboundRule2.Enabled = true;
@@ -676,7 +675,6 @@ namespace BelsaTec
         /// </summary>
         private void PermitirServiços()
         {
-            var NetFwPolicy2 = (NetFwTypeLib.INetFwPolicy2)Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FwPolicy2"));
             NetFwTypeLib.INetFwRule2 inboundRule2 = (NetFwTypeLib.INetFwRule2)Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FWRule"));
 
             inboundRule2.Enabled = true;

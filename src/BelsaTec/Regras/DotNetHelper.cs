@@ -39,7 +39,6 @@ namespace BelsaTec.Regras
 
         public void InstalarDotNet40(Label lbl)
         {
-            strInfo = lbl.Text;
             //Atualizar mensagem de Info
             strInfo = "Instalando .Net Framework 4.0 Full, não feche a aplicação.... ";
             ControlThreadHelper.SetControlPropertyValue(lbl, "Text", strInfo);
@@ -54,7 +53,6 @@ namespace BelsaTec.Regras
             Process.Start(processInfo).WaitForExit();
 
             //Atualizar mensagem de Info
-            strInfo = lbl.Text;
             strInfo = "Instalação .Net Framework concluido... ";
             ControlThreadHelper.SetControlPropertyValue(lbl, "Text", strInfo);
         }
@@ -62,7 +60,6 @@ namespace BelsaTec.Regras
         public void BaixarDotNet40(Label lbl)
         {
             //Atualizar mensagem de Info
-            strInfo = lbl.Text;
             strInfo = "Baixando .Net Framework 4.0 Full, isso pode levar alguns minutos.... ";
             ControlThreadHelper.SetControlPropertyValue(lbl, "Text", strInfo);
 
