@@ -263,20 +263,20 @@ namespace BelsaTec.Regras
                 DirectoryInfo diretorioAtualInfo = new DirectoryInfo(caminhoArquivosFlex);
 
                 // Obtém o nome do diretório atual
-                string nomeDoDiretorioBi = diretorioAtualInfo.Name;
+                string nomeDoDiretorioAtual = diretorioAtualInfo.Name;
 
                 // Obtém o diretório pai
-                string nomeDoDiretorioFlex = diretorioAtualInfo.Parent.Name;
+                string nomeDoDiretorioPai = diretorioAtualInfo.Parent.Name;
 
                 // usa ipInterno se fornecido, caso contrário usa 127.0.0.1 default
                 var urlApi = string.IsNullOrEmpty(ipInterno)
-                    ? $"http://127.0.0.1/{nomeDoDiretorioFlex}/{nomeDoDiretorioBi}/API/"
-                    : $"http://{ipInterno}/{nomeDoDiretorioFlex}/{nomeDoDiretorioBi}/API/";
+                    ? $"http://127.0.0.1/{nomeDoDiretorioPai}/{nomeDoDiretorioAtual}/API/"
+                    : $"http://{ipInterno}/{nomeDoDiretorioPai}/{nomeDoDiretorioAtual}/API/";
 
                 // usa ipExterno se fornecido, caso contrário usa 127.0.0.1 default
                 var urlApiExterna = string.IsNullOrEmpty(ipExterno)
-                    ? $"http://127.0.0.1/{nomeDoDiretorioFlex}/{nomeDoDiretorioBi}/API"
-                    : $"http://{ipExterno}/{nomeDoDiretorioFlex}/{nomeDoDiretorioBi}/API";
+                    ? $"http://127.0.0.1/{nomeDoDiretorioPai}/{nomeDoDiretorioAtual}/API"
+                    : $"http://{ipExterno}/{nomeDoDiretorioPai}/{nomeDoDiretorioAtual}/API";
 
                 // Conteúdo do arquivo app.config.json
                 string jsonConfigContent = $@"{{
