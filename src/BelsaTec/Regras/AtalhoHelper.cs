@@ -27,10 +27,10 @@ namespace BelsaTec.Regras
             AreaDeTrabalho = string.Concat(AreaDeTrabalho, "\\ModerLoja.lnk");
 
             IWshRuntimeLibrary.IWshShortcut atalho = (IWshRuntimeLibrary.IWshShortcut)wsh.CreateShortcut(AreaDeTrabalho);
-            atalho.TargetPath = string.Concat("C:", "\\Lansazo\\Administrativo\\Lansazo.exe");
-            atalho.WorkingDirectory = string.Concat("C:", "\\Lansazo\\Administrativo\\");
+            atalho.TargetPath = "C:\\Lansazo\\Administrativo\\Lansazo.exe";
+            atalho.WorkingDirectory = "C:\\Lansazo\\Administrativo\\";
 
-            string iconeCaminho = string.Concat("C:", "\\Lansazo\\Administrativo\\moderloja_64.ico");
+            string iconeCaminho = "C:\\Lansazo\\Administrativo\\moderloja_64.ico";
             if (System.IO.File.Exists(iconeCaminho))
             {
                 atalho.IconLocation = iconeCaminho;
@@ -60,10 +60,10 @@ namespace BelsaTec.Regras
             WshShellClass wsh = new WshShellClass();
             AreaDeTrabalho = string.Concat(AreaDeTrabalho, "\\ModerLoja PDV.lnk");
             IWshRuntimeLibrary.IWshShortcut atalho = (IWshRuntimeLibrary.IWshShortcut)wsh.CreateShortcut(AreaDeTrabalho);
-            atalho.TargetPath = string.Concat("C:", "\\Lansazo\\Frente de caixa\\LansazoPdv.exe");
-            atalho.WorkingDirectory = string.Concat("C:", "\\Lansazo\\Frente de caixa\\");
+            atalho.TargetPath = "C:\\Lansazo\\Frente de caixa\\LansazoPdv.exe";
+            atalho.WorkingDirectory = "C:\\Lansazo\\Frente de caixa\\";
 
-            string iconeCaminho = string.Concat("C:", "\\Lansazo\\Frente de caixa\\moderloja_pdv_64.ico");
+            string iconeCaminho = "C:\\Lansazo\\Frente de caixa\\moderloja_pdv_64.ico";
             if (System.IO.File.Exists(iconeCaminho))
             {
                 atalho.IconLocation = iconeCaminho;
@@ -99,10 +99,10 @@ namespace BelsaTec.Regras
             IWshRuntimeLibrary.IWshShortcut atalho = (IWshRuntimeLibrary.IWshShortcut)wsh.CreateShortcut(AreaDeTrabalho);
 
             //Para executar o atalho
-            atalho.TargetPath = string.Concat("C:", "\\Lansazo\\Suporte\\Suporte.exe");
+            atalho.TargetPath = "C:\\Lansazo\\Suporte\\Suporte.exe";
 
             //Para indicar o local de inicio de execução
-            atalho.WorkingDirectory = string.Concat("C:", "\\Lansazo\\Suporte\\");
+            atalho.WorkingDirectory = "C:\\Lansazo\\Suporte\\";
 
             atalho.Save();
 
