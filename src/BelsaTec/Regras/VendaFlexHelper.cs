@@ -151,11 +151,6 @@ namespace BelsaTec.Regras
             _strInfo += "Iniciando arquivos..." + Environment.NewLine;
             ControlThreadHelper.SetControlPropertyValue(txtInfo, "Text", _strInfo);
 
-            XmlTextReader xReader = new XmlTextReader(urlXml);
-            XmlDocument xmlDoc = new XmlDocument();
-
-            string pathArquivoDestino = string.Empty;
-
             try
             {
                 // 1. Baixar o arquivo .zip diretamente na pasta de destino
