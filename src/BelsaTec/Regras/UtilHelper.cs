@@ -1,4 +1,3 @@
-#define CS30
 using System.Data.SqlClient;
 using System.Data;
 using System.ServiceProcess;
